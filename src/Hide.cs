@@ -33,6 +33,10 @@ public class Hide : MonoBehaviour
         hideA.SetActive(false);
         hideB.SetActive(false);
         hideC.SetActive(false);
+        hideD.SetActive(false);
+        hideE.SetActive(false);
+        hideF.SetActive(false);
+        hideG.SetActive(false);
         hideH.SetActive(false);
         hideI.SetActive(false);
         hideJ.SetActive(false);
@@ -140,6 +144,10 @@ public class Hide : MonoBehaviour
             hideA.SetActive(false);
             hideB.SetActive(false);
             hideC.SetActive(false);
+            hideD.SetActive(false);
+            hideE.SetActive(false);
+            hideF.SetActive(false);
+            hideG.SetActive(false);
             hideH.SetActive(false);
             hideI.SetActive(false);
             hideJ.SetActive(false);
