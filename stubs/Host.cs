@@ -34,7 +34,7 @@ namespace UnityEngine
         /// <summary>A fresh world: every object gone, no input, time 0.</summary>
         public static void Reset()
         {
-            foreach (var o in objects) o.destroyed = true;
+            foreach (var o in objects) Remove(o, false);
             objects.Clear(); scripts.Clear(); coroutines.Clear(); touching.Clear(); doomed.Clear(); lines.Clear();
             Input.held.Clear(); Input.pressed.Clear(); Input.axes.Clear();
             quit = false; scene = nextScene = null; time = 0; build = null;
