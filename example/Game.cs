@@ -3,7 +3,6 @@
 // player's input and steps the frames. Commands, one a line:
 //   click NAME | rclick | face NAME | hold KEYS N (e.g. LeftShift+W) | look DX DY | wait N
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;

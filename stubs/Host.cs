@@ -148,7 +148,7 @@ namespace UnityEngine
 
         static void Remove(Object o, bool show)
         {
-            if (o.destroyed) return;
+            if (o == null) return;
             if (show) Print(o.name + ": destroyed");
             o.destroyed = true;
             if (o is GameObject go)
@@ -190,7 +190,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, W, A, S, D, Space, LeftShift, Escape }
+    public enum KeyCode { None, W, LeftShift, Escape }
 
     public static class Input
     {
@@ -208,7 +208,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60;
-        public static float time => Host.time;
     }
 
     public static class Random

@@ -11,24 +11,24 @@ using Xunit;
 
 public class JobTests
 {
-    public static void Play(params string[] commands)
+    internal static void Play(params string[] commands)
     {
         foreach (var c in commands) Game.Run(c);
     }
 
     /// <summary>Starts the game and clicks through the title into the house.</summary>
-    public static void Enter()
+    internal static void Enter()
     {
         Game.Start();
         Play("click Title");
     }
 
-    public static GameObject O(string name) => GameObject.Find(name);
-    public static T Get<T>(string name) where T : Component => O(name).GetComponent<T>();
-    public static string Message => Get<Text>("Message").text;
-    public static Animator Anim(string name) => Get<Animator>(name);
+    internal static GameObject O(string name) => GameObject.Find(name);
+    internal static T Get<T>(string name) where T : Component => O(name).GetComponent<T>();
+    internal static string Message => Get<Text>("Message").text;
+    internal static Animator Anim(string name) => Get<Animator>(name);
 
-    public static void Put(string name, float x, float z)
+    internal static void Put(string name, float x, float z)
     {
         var t = O(name).transform;
         t.position = new Vector3(x, t.position.y, z);
