@@ -154,10 +154,12 @@ public static class Game
         var opening = New("StartText", 0, 0);
         opening.AddComponent<Text>();
         opening.AddComponent<StartText>();
-        New("FadeBlack", 0, 0).AddComponent<Image>();
-        GameObject.Find("FadeBlack").AddComponent<Fade>();
-        New("FadeWhite", 0, 0).AddComponent<Image>();
-        GameObject.Find("FadeWhite").AddComponent<FadeA>();
+        var black = New("FadeBlack", 0, 0);
+        black.AddComponent<Image>();
+        black.AddComponent<Fade>();
+        var white = New("FadeWhite", 0, 0);
+        white.AddComponent<Image>();
+        white.AddComponent<FadeA>();
         New("Timer", 0, 0).AddComponent<Timer>();
         var sky = New("Sky", 0, 0).AddComponent<SkyBoxRotation>();
         sky.rotateSpeed = 0.05f;

@@ -130,7 +130,7 @@ namespace UnityEngine
             foreach (var o in doomed.ToList()) Remove(o, true);
             doomed.Clear();
             objects.RemoveAll(o => o.destroyed);
-            scripts.RemoveAll(b => b.destroyed || b.gameObject.destroyed);
+            scripts.RemoveAll(b => b.destroyed);
             Input.pressed.Clear();
             Input.axes.Clear();
             if (nextScene != null) Load(nextScene);
