@@ -27,6 +27,7 @@ public class BGM_Change : MonoBehaviour
             if (outside)
             {
                 source.clip = outside_bgm;
+                source.volume = 1f;
                 source.Play();
             }
             else if(underground)

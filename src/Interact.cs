@@ -25,6 +25,7 @@ public class Interact : MonoBehaviour
 
     public GameObject pos;
     GameObject grabObj;
+    GameObject gateKey;
 
     bool getPassCode ; //一度だけパスコードを取るためのフラグ
     bool stopElec; //一度だけ電力を止めるフラグ
@@ -267,8 +268,8 @@ public class Interact : MonoBehaviour
                 slider.SetActive(true);
                 //プレイヤーの動きを固定する
                 fpc.enabled = false;
-                // Leaves hit pointing at the GateKey; the countdown below destroys hit.collider
-                // later.
+                // Kept for the countdown below, as hit changes every frame.
+                gateKey = hit.collider.gameObject;
                 GateKeyGetMode = true;
             }
 
@@ -324,9 +325,7 @@ public class Interact : MonoBehaviour
                 textScript.text  = "青色の鍵を入手した。\n I got a blue key.";
                 //鍵の拾ったフラグを成立
                 GManager.instance.gate += 1;
-                // hit is reassigned every frame, so this destroys whatever the raycast struck
-                // last, not necessarily the GateKey.
-                Destroy(hit.collider.gameObject);
+                Destroy(gateKey);
                 Destroy(slider);
                 itemName = null;
                 //自身の処理を終了
@@ -355,6 +354,7 @@ public class Interact : MonoBehaviour
             //押す
             grabObj.GetComponent<Rigidbody>().velocity = transform.forward *5;
             grabObj.transform.parent = null;
+            grabObj = null;
 
         }
     }

@@ -177,7 +177,7 @@ public class JobTests
         Assert.True(O("GateKeySlider").activeSelf);
         Assert.Equal(1, O("Player").transform.position.x);
         Assert.False(Get<FirstPersonController>("Player").enabled);
-        Play("wait 50");
+        Play("click Gate", "wait 50");
         Assert.Null(O("GateKey"));
         Assert.Null(O("GateKeySlider"));
         Assert.Equal(2, GManager.instance.gate);
@@ -203,6 +203,10 @@ public class JobTests
         Assert.False(item.GetComponent<Rigidbody>().isKinematic);
         Assert.Null(item.transform.parent);
         Assert.Equal(forward.z * 5, item.GetComponent<Rigidbody>().velocity.z, 3);
+        Play("wait 60");
+        var landed = item.transform.position;
+        Play("rclick");
+        Assert.Equal(landed, item.transform.position);
     }
 
     [Fact]

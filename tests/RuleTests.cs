@@ -41,7 +41,11 @@ public class RuleTests
     [Fact]
     public void Pursuer_ChasesOnlyWithin60DegreesAndNotThroughADoor()
     {
-        Pursuer(100, 100, 109.4f, 103.4f);
+        Pursuer(100, 100, 100, 201);
+        Play("wait 5");
+        Assert.False(Anim("Yandere-Chan").GetBool("Run"));
+        Assert.DoesNotContain(Host.lines, l => l.Contains("Exception"));
+        Put("Player", 109.4f, 103.4f);
         Play("wait 5");
         Assert.False(Anim("Yandere-Chan").GetBool("Run"));
         Put("IronGrill", 100, 110);
@@ -60,6 +64,7 @@ public class RuleTests
         Pursuer(100, 100, 100, 140);
         Play("wait 501");
         Assert.True(Anim("Yandere-Chan").GetBool("Run"));
+        Assert.True(Get<AudioSource>("Yandere-Chan").isPlaying);
         Assert.Equal(0, RunsEnded);
         Play("wait 4");
         Assert.Equal(1, RunsEnded);
@@ -85,6 +90,7 @@ public class RuleTests
         Assert.False(Anim("Yandere-Chan").GetBool("Run"));
         Play("hold LeftShift+W 1", "wait 2");
         Assert.True(Anim("Yandere-Chan").GetBool("Run"));
+        Assert.True(Get<AudioSource>("Yandere-Chan").isPlaying);
         Assert.True(O("Yandere-Chan").transform.position.x < 60);
     }
 }

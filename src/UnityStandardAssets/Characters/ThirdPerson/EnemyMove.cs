@@ -178,8 +178,8 @@ namespace UnityStandardAssets.Characters.ThirdPerson
             //レイを発射
             Ray r = new Ray(this.transform.position, dir);
             RaycastHit hit;
-            // hit is used even if the ray misses, when hit.collider would be null.
-            Physics.Raycast(r, out hit, 100);
+            // A ray that hits nothing within 100 units sees no player.
+            if (!Physics.Raycast(r, out hit, 100)) return;
             var hitTag = hit.collider.gameObject.tag;
 
             //Playerに視覚できるなら
@@ -193,6 +193,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
                     chaseMode = true;    //追跡モードON
                     toSoundMode = false; //サウンド追跡モードOFF
                     selected = false;       //随意の位置選択OFF
+                    stopping = false;
                 }
             }
         }
@@ -255,6 +256,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
                 soundPos = other.transform.position;
                 toSoundMode = true;
                 selected = false;
+                stopping = false;
             }
 
             
