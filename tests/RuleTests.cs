@@ -1,8 +1,8 @@
-// The rules the jobs rest on: the doors' side test and the pursuer's rules.
+// The rules the game rests on: the doors' side test and the pursuer's rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static JobTests;
+using static GameTests;
 
 public class RuleTests
 {

@@ -1,4 +1,4 @@
-// One test a job of the game (shared/jobs.md), run through the scripts as the example's scenes
+// One test for each thing the game does, run through the scripts as the example's scenes
 // join them, on the engine stand-in's frames and the example's typed input.
 using System;
 using System.Linq;
@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     internal static void Play(params string[] commands)
     {
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_StartUpLogsAndSetsA960x540Window()
+    public void StartUpLogsAndSetsA960x540Window()
     {
         Game.Start();
         Assert.Contains("After Scene is loaded and game is running", Host.lines);
@@ -43,7 +43,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_TitleClickStopsMusicPlaysClickAndLoadsGame()
+    public void TitleClickStopsMusicPlaysClickAndLoadsGame()
     {
         Game.Start();
         var title = Get<AudioSource>("Title");
@@ -55,7 +55,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_EscapeQuits()
+    public void EscapeQuits()
     {
         Enter();
         Play("hold Escape 1");
@@ -63,7 +63,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_FirstManagerAndItsFlagsOutliveSceneLoads()
+    public void FirstManagerAndItsFlagsOutliveSceneLoads()
     {
         Game.Start();
         var first = GManager.instance;
@@ -75,7 +75,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_EntranceNeedsTwoKeysAndThePasscodeOnce()
+    public void EntranceNeedsTwoKeysAndThePasscodeOnce()
     {
         Enter();
         Put("Player", 0, 2);
@@ -94,7 +94,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_BackDoorOpensWithTheRedKey()
+    public void BackDoorOpensWithTheRedKey()
     {
         Enter();
         Put("Player", 8, 1);
@@ -111,7 +111,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_BasementDoorUnlockEnablesItsFallingObject()
+    public void BasementDoorUnlockEnablesItsFallingObject()
     {
         Enter();
         Put("Player", 13, 1);
@@ -128,7 +128,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_LockedRoomOpensWithThePurpleKey()
+    public void LockedRoomOpensWithThePurpleKey()
     {
         Enter();
         Put("Player", 17, 1);
@@ -143,7 +143,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_StorageUnlockEnablesItsFallingObject()
+    public void StorageUnlockEnablesItsFallingObject()
     {
         Enter();
         Put("Player", 22, 1);
@@ -158,7 +158,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_PowerStoppedOnceThenTheGateKeyThenTheGate()
+    public void PowerStoppedOnceThenTheGateKeyThenTheGate()
     {
         Enter();
         Put("Player", 2, -5);
@@ -190,7 +190,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_GrabHoldsAtPosAndRightClickThrowsForward()
+    public void GrabHoldsAtPosAndRightClickThrowsForward()
     {
         Enter();
         Put("Player", -6, -3);
@@ -210,7 +210,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_RightClickClearsTheMessageAndSelection()
+    public void RightClickClearsTheMessageAndSelection()
     {
         Enter();
         Play("click NotePC", "rclick");
@@ -219,7 +219,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_ClickedDoorsToggleAndThePursuerOpensThem()
+    public void ClickedDoorsToggleAndThePursuerOpensThem()
     {
         Enter();
         Put("Player", 28, 0);
@@ -234,7 +234,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_WalkThroughDoorsOpenAndRestTheirTriggerFor50Frames()
+    public void WalkThroughDoorsOpenAndRestTheirTriggerFor50Frames()
     {
         Enter();
         Put("Player", 34, -0.5f);
@@ -250,7 +250,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_KeyItemsVanishCountAndStartAtASpawnPoint()
+    public void KeyItemsVanishCountAndStartAtASpawnPoint()
     {
         Enter();
         Play("wait 1");
@@ -267,7 +267,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_HidingSwapsThePlayerForThatViewAndBack()
+    public void HidingSwapsThePlayerForThatViewAndBack()
     {
         Enter();
         var player = O("Player");
@@ -285,7 +285,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_PursuerIdlesThenWalksToAPatrolPoint()
+    public void PursuerIdlesThenWalksToAPatrolPoint()
     {
         Enter();
         var enemy = O("Yandere-Chan");
@@ -299,7 +299,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_CaughtLoadsGameOverWhichClearsEveryFlag()
+    public void CaughtLoadsGameOverWhichClearsEveryFlag()
     {
         Enter();
         var flags = GManager.instance;
@@ -313,7 +313,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_ClearShowsThePlayTimeAndAClickClearsFlags()
+    public void ClearShowsThePlayTimeAndAClickClearsFlags()
     {
         Enter();
         Play("wait 3930");
@@ -329,7 +329,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_OpeningTextHoldsThenFadesAndScreensFadeOut()
+    public void OpeningTextHoldsThenFadesAndScreensFadeOut()
     {
         Enter();
         Play("wait 1");
@@ -343,7 +343,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job21_MusicZonesSwitchOnceAndBackOnTheNextEntry()
+    public void MusicZonesSwitchOnceAndBackOnTheNextEntry()
     {
         Enter();
         var music = Get<AudioSource>("Player");
@@ -361,7 +361,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job22_RunningStepsAreLouderAndHeardFarther()
+    public void RunningStepsAreLouderAndHeardFarther()
     {
         Enter();
         Play("hold LeftShift+W 1");
@@ -371,7 +371,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job23_ASecondLandingIsANoiseThePursuerHears()
+    public void ASecondLandingIsANoiseThePursuerHears()
     {
         Enter();
         GManager.instance.storage2F = 2;
@@ -390,7 +390,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job24_TheTrapFallsOnThePlayer()
+    public void TheTrapFallsOnThePlayer()
     {
         Enter();
         Put("Player", 42, 0.5f);
@@ -400,7 +400,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job25_MouseTurnsTheCameraWithNoRoll()
+    public void MouseTurnsTheCameraWithNoRoll()
     {
         Enter();
         Play("look 30 -15");
@@ -409,7 +409,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job26_SkyRotatesEveryFrameAndWraps()
+    public void SkyRotatesEveryFrameAndWraps()
     {
         Enter();
         var sky = Get<SkyBoxRotation>("Sky").sky;
@@ -421,7 +421,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job27_ADecalRemovesItselfAfterItsLifetime()
+    public void ADecalRemovesItselfAfterItsLifetime()
     {
         Enter();
         Play("wait 295");
@@ -431,7 +431,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job28_WaterPutsOutTheFire()
+    public void WaterPutsOutTheFire()
     {
         Enter();
         Play("wait 5");
