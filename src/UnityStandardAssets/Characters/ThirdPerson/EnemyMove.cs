@@ -75,7 +75,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
                 //通常ー＞追跡
                 if(toSoundMode != true)
                 {
-                    Seach();
+                    Search();
                 }
                 //通常ー＞サウンドへ
                 else
@@ -102,7 +102,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 
         }
 
-        void Seach()
+        void Search()
         {
             //未選択なら
             if (selected != true)
